@@ -26,6 +26,7 @@ public class EtceteraAndroid
         // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
+        _plugin = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 	}
 	
     #region Public Extra Game
@@ -85,7 +86,7 @@ public class EtceteraAndroid
 		// Only need for native calls
 		if (Application.platform != RuntimePlatform.Android)
 			return ;
-
+		_plugin.Call("showAlert", (int)type);
 	}
     #endregion
     

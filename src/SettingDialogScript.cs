@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SettingDialogScript : MonoBehaviour {
+
+	public GameObject DialogManager;
+
+	void onClick() {
+		DialogManager.GetComponent<DialogGenerator>().SettingDialog();
+	}
+}

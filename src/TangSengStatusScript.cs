@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TangSengStatusScript : MonoBehaviour {
+
+	// the level's speed factor for its traps and cannons
+	public float difficulty = 1f;
+}

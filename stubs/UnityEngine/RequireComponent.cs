@@ -1,0 +1,16 @@
+// Stand-in for the engine's RequireComponent attribute: AddComponent adds the named component first.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        internal readonly Type type;
+
+        public RequireComponent(Type requiredComponent)
+        {
+            type = requiredComponent;
+        }
+    }
+}

@@ -4,14 +4,18 @@ public class BuyLifeDialogScript : MonoBehaviour {
 
 	private GameObject hero;
 
+	// a paid purchase comes back through NativeCodesReceiver.BuyLivesSuccess: "2" gives 20 lives, "4" 100
+	protected virtual int Price {
+		get { return 2; }
+	}
+
 	public void Reset(GameObject hero) {
 		this.hero = hero;
 		GameStatusController.Instance.Pause = true;
 	}
 
 	void onYes() {
-		// a paid purchase comes back through NativeCodesReceiver.BuyLivesSuccess("2")
-		EtceteraAndroid.StartBuyLives(2);
+		EtceteraAndroid.StartBuyLives(Price);
 		Close();
 	}
 

@@ -1,30 +1,9 @@
 using UnityEngine;
 
-public class LackOfLifeDialogScript : MonoBehaviour {
+// The buy dialog of the larger pack; closing sets the object it was reset with active again.
+public class LackOfLifeDialogScript : BuyLifeDialogScript {
 
-	private GameObject parent;
-
-	public void Reset(GameObject parent) {
-		this.parent = parent;
-		GameStatusController.Instance.Pause = true;
-	}
-
-	void onYes() {
-		// a paid purchase comes back through NativeCodesReceiver.BuyLivesSuccess("4")
-		EtceteraAndroid.StartBuyLives(4);
-		Close();
-	}
-
-	void onNo() {
-		Close();
-	}
-
-	private void Close() {
-		Destroy(gameObject);
-		GameStatusController.Instance.Pause = false;
-		KeyboardListener.EscPressed = false;
-		if (SettingManager.Instance.Lives > 0) {
-			parent.SetActive(true);
-		}
+	protected override int Price {
+		get { return 4; }
 	}
 }

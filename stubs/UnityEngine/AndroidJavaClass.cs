@@ -3,11 +3,8 @@ namespace UnityEngine
 {
     public class AndroidJavaClass : AndroidJavaObject
     {
-        private readonly string className;
-
         public AndroidJavaClass(string className) : base(className)
         {
-            this.className = className;
         }
 
         public T GetStatic<T>(string fieldName)

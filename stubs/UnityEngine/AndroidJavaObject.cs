@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public class AndroidJavaObject
     {
-        private readonly string className;
+        protected readonly string className;
 
         public AndroidJavaObject(string className)
         {

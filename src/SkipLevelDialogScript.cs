@@ -12,7 +12,9 @@ public class SkipLevelDialogScript : MonoBehaviour {
 	void onYes() {
 		Close();
 		LevelScript level = FindObjectOfType<LevelScript>();
-		if (level.Success(true) && SettingManager.Instance.Chapter == level.currentChapter) {
+		if (SettingManager.Instance.Chapter > level.currentChapter || SettingManager.Instance.Level > level.currentLevel) {
+			Application.LoadLevelAsync(level.Success(false) && level.currentLevel < 18 ? "level" + level.currentChapter + "_" + (level.currentLevel + 1) : "map");
+		} else if (level.Success(true) && SettingManager.Instance.Chapter == level.currentChapter) {
 			Application.LoadLevelAsync("level" + SettingManager.Instance.Chapter + "_" + SettingManager.Instance.Level);
 		} else {
 			Application.LoadLevelAsync("map");

@@ -122,10 +122,13 @@ public class DialogTests : GameTest
         Assert.Contains("BuyLives(4): unpaid", printed);
         Assert.True(hero.activeSelf);
 
-        string Skip(int chapter, int level)
+        string Skip(int chapter, int level, bool inSavedLevel = true)
         {
             Application.LoadLevelAsync("level" + chapter + "_" + level);
-            (SettingManager.Instance.Chapter, SettingManager.Instance.Level) = (chapter, level);
+            if (inSavedLevel)
+            {
+                (SettingManager.Instance.Chapter, SettingManager.Instance.Level) = (chapter, level);
+            }
             LevelScript goal = Make<LevelScript>("goal");
             (goal.currentChapter, goal.currentLevel) = (chapter, level);
             Make<DialogGenerator>("Dialogs").SkipLevelDialog();
@@ -135,12 +138,15 @@ public class DialogTests : GameTest
         Assert.Equal("level1_6", Skip(1, 5));
         Assert.Equal("map", Skip(1, 18));
         Assert.Equal((2, 1, 5), (SettingManager.Instance.Chapter, SettingManager.Instance.Level, SettingManager.Instance.Lives));
+        (SettingManager.Instance.Chapter, SettingManager.Instance.Level) = (3, 2);
+        Assert.Equal("level1_8", Skip(1, 7, false));
+        Assert.Equal((3, 2, 5), (SettingManager.Instance.Chapter, SettingManager.Instance.Level, SettingManager.Instance.Lives));
 
         string reloaded = null;
         Engine.SceneLoaded = scene => reloaded = scene;
         Make<DialogGenerator>("Dialogs").OpenGameOverDialog();
         GameObject.Find("dialog_failed_box(Clone)").SendMessage("onYes");
-        Assert.Equal("map", reloaded);
+        Assert.Equal("level1_8", reloaded);
         Assert.False(Paused);
     }
 }

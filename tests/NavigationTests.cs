@@ -37,8 +37,9 @@ public class NavigationTests : GameTest
         select[1].gameObject.SendMessage("onClick");
         Assert.Equal("", Application.loadedLevelName);
         GameStatusController.Instance.Pause = KeyboardListener.EscPressed = true;
+        Engine.buildScenes.Add("level2_3");
         select[0].gameObject.SendMessage("onClick");
-        Assert.Equal("Level2_3", Application.loadedLevelName);
+        Assert.Equal("level2_3", Application.loadedLevelName);
         Assert.False(GameStatusController.Instance.Pause || KeyboardListener.EscPressed);
 
         Application.LoadLevelAsync("level3_2");

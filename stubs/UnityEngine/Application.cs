@@ -1,4 +1,5 @@
 // Stand-in for the engine's Application: scene loading by name or build index, platform, language and quitting.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -32,6 +33,7 @@ namespace UnityEngine
         // Destroys every object not kept by DontDestroyOnLoad, then lets the host build the new scene.
         public static void LoadLevelAsync(string levelName)
         {
+            levelName = Engine.buildScenes.Find(name => name.Equals(levelName, StringComparison.OrdinalIgnoreCase)) ?? levelName;
             foreach (GameObject gameObject in Engine.scene.ToArray())
             {
                 if (gameObject.transform.parent == null && !gameObject.keptOnLoad)

@@ -19,6 +19,8 @@ namespace UnityEngine
 
         // Builds the objects of the scene that has just loaded, as the engine would from its scene file.
         public static Action<string> SceneLoaded;
+        // The build's scenes: a scene is found by its name in any case and loads under the name listed here.
+        public static readonly List<string> buildScenes = new List<string>();
         public static Action quit = () => Environment.Exit(0);
         public static Vector3 acceleration;
         public static SystemLanguage systemLanguage = MachineLanguage();
@@ -106,6 +108,7 @@ namespace UnityEngine
             escapeUp = false;
             acceleration = Vector3.zero;
             SceneLoaded = null;
+            buildScenes.Clear();
             Application.Reset();
             PlayerPrefs.DeleteAll();
         }

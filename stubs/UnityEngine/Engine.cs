@@ -93,7 +93,7 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
-        // A clean engine: no objects, assets, coroutines, input or saved values.
+        // A clean engine: no objects, assets, listed scenes, coroutines, input or saved values.
         public static void Reset()
         {
             foreach (GameObject gameObject in scene.ToArray())

@@ -33,6 +33,9 @@ public class EtceteraAndroid
 
 	public static void StartBuyLives(int price)
 	{
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         Debug.Log("begin StartBuyLives");
 		BuyLives(price.ToString());
         Debug.Log("end StartBuyLives");
@@ -41,6 +44,9 @@ public class EtceteraAndroid
     public static void VersionCheck()
     {
         #if UNITY_ANDROID
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         checkVersion();
         #endif
     }
@@ -49,6 +55,9 @@ public class EtceteraAndroid
     public static void RockerChoose(bool flag)
     {
         #if UNITY_ANDROID
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         if (flag)
         {
             OperationChoose("1"); // 摇杆
@@ -63,6 +72,9 @@ public class EtceteraAndroid
 
     public static void PassLevel(int Chapter, int Level)
     {
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         string ss = string.Format("{0:00}", Chapter);
         string sl = string.Format("{0:00}", Level);
 
@@ -72,12 +84,18 @@ public class EtceteraAndroid
 
     public static void StartGame()
     {
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         LevelPass("START");
     }
 
 
     public static void GotoRecovery()
     {
+        // Only need for native calls
+        if (Application.platform != RuntimePlatform.Android)
+            return;
         LevelPass("RECOVERY");
     }
 

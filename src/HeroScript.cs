@@ -81,7 +81,7 @@ public class HeroScript : MonoBehaviour
 			audio = gameObject.AddComponent<AudioSource> ();
 		}
 		SoundHelper.PlaySound ("music/yun",audio );
-		StartCoroutine (BeganXuanyun());
+		StartCoroutine ("BeganXuanyun");
 	}
 
 	void HideXuanyun()

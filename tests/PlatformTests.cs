@@ -68,6 +68,17 @@ public class PlatformTests : GameTest
             Assert.Contains(line, printed);
         }
         Assert.Equal(5, SettingManager.Instance.Lives);
+
+        Engine.platform = RuntimePlatform.WindowsEditor;
+        Assert.DoesNotContain("libtaqugame", Output(() =>
+        {
+            EtceteraAndroid.PassLevel(1, 2);
+            EtceteraAndroid.StartGame();
+            EtceteraAndroid.GotoRecovery();
+            EtceteraAndroid.StartBuyLives(2);
+            EtceteraAndroid.RockerChoose(true);
+            EtceteraAndroid.VersionCheck();
+        }));
     }
 
     [Fact]

@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public static RuntimePlatform platform
         {
-            get { return RuntimePlatform.Android; }
+            get { return Engine.platform; }
         }
 
         public static SystemLanguage systemLanguage

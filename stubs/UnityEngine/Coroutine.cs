@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
+        internal string methodName;
         private int resumeFrame;
         private double resumeTime;
 

@@ -23,6 +23,7 @@ namespace UnityEngine
         public static readonly List<string> buildScenes = new List<string>();
         public static Action quit = () => Environment.Exit(0);
         public static Vector3 acceleration;
+        public static RuntimePlatform platform = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage = MachineLanguage();
 
         // Start before a behaviour's first Update, then Update and OnGUI, then the coroutines whose wait is over.
@@ -93,7 +94,7 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
-        // A clean engine: no objects, assets, listed scenes, coroutines, input or saved values.
+        // A clean engine on Android: no objects, assets, listed scenes, coroutines, input or saved values.
         public static void Reset()
         {
             foreach (GameObject gameObject in scene.ToArray())
@@ -107,6 +108,7 @@ namespace UnityEngine
             time = 0;
             escapeUp = false;
             acceleration = Vector3.zero;
+            platform = RuntimePlatform.Android;
             SceneLoaded = null;
             buildScenes.Clear();
             Application.Reset();

@@ -1,5 +1,6 @@
 // Stand-in for the engine's MonoBehaviour: a script component with coroutines; Engine calls its Awake, Start, Update and OnGUI.
 using System.Collections;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -16,9 +17,18 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public Coroutine StartCoroutine(string methodName)
+        {
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            Coroutine coroutine = StartCoroutine((IEnumerator)method.Invoke(this, null));
+            coroutine.methodName = methodName;
+            return coroutine;
+        }
+
+        // As in the engine, only the coroutines started by their method's name stop by it.
         public void StopCoroutine(string methodName)
         {
-            Engine.coroutines.RemoveAll(c => c.owner == this && c.routine.GetType().Name.Contains("<" + methodName + ">"));
+            Engine.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
         }
     }
 }

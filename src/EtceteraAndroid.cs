@@ -33,7 +33,6 @@ public class EtceteraAndroid
 
 	public static void StartBuyLives(int price)
 	{
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         Debug.Log("begin StartBuyLives");
@@ -44,7 +43,6 @@ public class EtceteraAndroid
     public static void VersionCheck()
     {
         #if UNITY_ANDROID
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         checkVersion();
@@ -55,7 +53,6 @@ public class EtceteraAndroid
     public static void RockerChoose(bool flag)
     {
         #if UNITY_ANDROID
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         if (flag)
@@ -72,7 +69,6 @@ public class EtceteraAndroid
 
     public static void PassLevel(int Chapter, int Level)
     {
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         string ss = string.Format("{0:00}", Chapter);
@@ -84,7 +80,6 @@ public class EtceteraAndroid
 
     public static void StartGame()
     {
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         LevelPass("START");
@@ -93,7 +88,6 @@ public class EtceteraAndroid
 
     public static void GotoRecovery()
     {
-        // Only need for native calls
         if (Application.platform != RuntimePlatform.Android)
             return;
         LevelPass("RECOVERY");

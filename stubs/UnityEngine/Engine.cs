@@ -115,8 +115,8 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
         }
 
-        // Calls the named method, private ones too, with the value if it takes one.
-        internal static void Call(Component component, string methodName, object value)
+        // Calls the named method, private ones too, with the value if it takes one, and returns its result.
+        internal static object Call(Component component, string methodName, object value)
         {
             for (Type type = component.GetType(); type != typeof(Component); type = type.BaseType)
             {
@@ -127,16 +127,16 @@ namespace UnityEngine
                     {
                         try
                         {
-                            method.Invoke(component, count == 0 ? null : new[] { value });
+                            return method.Invoke(component, count == 0 ? null : new[] { value });
                         }
                         catch (TargetInvocationException e)
                         {
                             ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                         }
-                        return;
                     }
                 }
             }
+            return null;
         }
 
         private static bool Active(MonoBehaviour behaviour)

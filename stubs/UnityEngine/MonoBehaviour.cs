@@ -1,6 +1,5 @@
 // Stand-in for the engine's MonoBehaviour: a script component with coroutines; Engine calls its Awake, Start, Update and OnGUI.
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -19,8 +18,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            Coroutine coroutine = StartCoroutine((IEnumerator)method.Invoke(this, null));
+            Coroutine coroutine = StartCoroutine((IEnumerator)Engine.Call(this, methodName, null));
             coroutine.methodName = methodName;
             return coroutine;
         }

@@ -22,9 +22,9 @@ public class GameSettingDialogScript : MonoBehaviour {
 	}
 
 	void onRocker() {
-		SettingManager.Instance.Roker = !SettingManager.Instance.Roker;
+		SettingManager.Instance.Rocker = !SettingManager.Instance.Rocker;
 		SettingManager.Instance.SaveFile();
-		EtceteraAndroid.RockerChoose(SettingManager.Instance.Roker);
+		EtceteraAndroid.RockerChoose(SettingManager.Instance.Rocker);
 	}
 
 	void onClose() {

@@ -34,11 +34,11 @@ public class HeroScript : MonoBehaviour
 		joystickGo = Instantiate(joystick) as GameObject;
 		joystickGo.transform.localPosition = RockerOriginalPos;
 		joystickLeft =joystickGo .GetComponent <Joystick>();
-		if (SettingManager .Instance.Roker && (!GameStatusController .Instance.Pause))
+		if (SettingManager .Instance.Rocker && (!GameStatusController .Instance.Pause))
 		{
 			joystickGo.SetActiveRecursively(true);
 		}
-		else if (!SettingManager .Instance.Roker ||GameStatusController .Instance.Pause)
+		else if (!SettingManager .Instance.Rocker ||GameStatusController .Instance.Pause)
 		{
 			joystickGo.SetActiveRecursively(false);
 		}
@@ -47,11 +47,11 @@ public class HeroScript : MonoBehaviour
 	
 	private void UpdateRocker ()
 	{
-		if (SettingManager .Instance.Roker && (!GameStatusController .Instance.Pause))
+		if (SettingManager .Instance.Rocker && (!GameStatusController .Instance.Pause))
 		{
 			joystickGo.SetActive(true);
 		}
-		else if (!SettingManager .Instance.Roker ||GameStatusController .Instance.Pause)
+		else if (!SettingManager .Instance.Rocker ||GameStatusController .Instance.Pause)
 		{
 			joystickGo.SetActive(false);
 		}
@@ -120,7 +120,7 @@ public class HeroScript : MonoBehaviour
 			joystickLeft.ResetJoystick();
 			return;
 		}
-		if (SettingManager.Instance.Roker) {
+		if (SettingManager.Instance.Rocker) {
 						if (joystickLeft.position.x > 0) {
 								transform.rotation = Quaternion.identity;
 						} else if (joystickLeft.position.x < 0) {

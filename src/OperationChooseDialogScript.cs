@@ -16,7 +16,7 @@ public class OperationChooseDialogScript : MonoBehaviour {
 
 	// true: the joystick, false: the tilt
 	private void Choose(bool rocker) {
-		SettingManager.Instance.Roker = rocker;
+		SettingManager.Instance.Rocker = rocker;
 		SettingManager.Instance.SaveFile();
 		EtceteraAndroid.RockerChoose(rocker);
 		Destroy(gameObject);

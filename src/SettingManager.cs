@@ -26,7 +26,7 @@ public class SettingManager {
 
     private const string FIRST_4LEVEL = "First_4";
 
-    private const string FISRT_BOSS = "First_Boss";
+    private const string FIRST_BOSS = "First_Boss";
 
     private SettingManager() { 
     }
@@ -101,12 +101,12 @@ public class SettingManager {
     {
         get
         {
-            return PlayerPrefs.HasKey(FISRT_BOSS) ? bool.Parse(PlayerPrefs.GetString(FISRT_BOSS)) : true;
+            return PlayerPrefs.HasKey(FIRST_BOSS) ? bool.Parse(PlayerPrefs.GetString(FIRST_BOSS)) : true;
         }
 
         set
         {
-            PlayerPrefs.SetString(FISRT_BOSS, value.ToString());
+            PlayerPrefs.SetString(FIRST_BOSS, value.ToString());
         }
 
     }
@@ -130,7 +130,7 @@ public class SettingManager {
     }
 
 
-    public bool Roker
+    public bool Rocker
     {
         get {
             return PlayerPrefs.HasKey(ROCKER) ? bool.Parse(PlayerPrefs.GetString(ROCKER)) : true; 

@@ -86,7 +86,7 @@ public class DialogTests : GameTest
         dialogs.OpenOperationChooseDialog();
         string printed = Output(() => GameObject.Find("caozuoxuanze(Clone)").SendMessage("onGravity"));
         Engine.ReloadPrefs();
-        Assert.False(SettingManager.Instance.Roker || Paused);
+        Assert.False(SettingManager.Instance.Rocker || Paused);
         Assert.Contains("OperationChoose(0)", printed);
 
         GameObject.Find("button_setting").SendMessage("onClick");
@@ -94,7 +94,7 @@ public class DialogTests : GameTest
         printed = Output(() => Array.ForEach(new[] { "onMusic", "onSound", "onRocker" }, button => setting.SendMessage(button)));
         Engine.ReloadPrefs();
         Assert.False(SettingManager.Instance.Music || SettingManager.Instance.Sound || music.BgAudio.isPlaying);
-        Assert.True(SettingManager.Instance.Roker && Paused);
+        Assert.True(SettingManager.Instance.Rocker && Paused);
         Assert.Contains("OperationChoose(1)", printed);
         setting.SendMessage("onMusic");
         Assert.True(music.BgAudio.isPlaying);

@@ -18,7 +18,7 @@ public class HeroTests : GameTest
         Assert.Equal(new Vector3(-0.1f, 0.05f, 0), hero.transform.position);
         Assert.Equal(180f, hero.transform.eulerAngles.y);
 
-        SettingManager.Instance.Roker = false;
+        SettingManager.Instance.Rocker = false;
         Engine.acceleration = new Vector3(1, 0, 0);
         Frames(1);
         Assert.Equal(new Vector3(0.02f, 0.05f, 0), hero.transform.position);

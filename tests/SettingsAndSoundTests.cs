@@ -9,7 +9,7 @@ public class SettingsAndSoundTests : GameTest
     {
         SettingManager settings = SettingManager.Instance;
         Assert.Equal((20, 1, 1), (settings.Lives, settings.Chapter, settings.Level));
-        Assert.True(settings.Music && settings.Sound && settings.Roker && settings.First && settings.First_3Level && settings.First_4Level && settings.First_Boss);
+        Assert.True(settings.Music && settings.Sound && settings.Rocker && settings.First && settings.First_3Level && settings.First_4Level && settings.First_Boss);
         Assert.False(settings.Box);
 
         settings.Lives = 7;

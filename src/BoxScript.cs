@@ -16,7 +16,7 @@ public class BoxScript : MonoBehaviour {
 
 	private Vector3 heartTargetPos = new Vector3(-1.3f,0.9f,-0.12f);
 
-	private Vector3 orignalPos;
+	private Vector3 originalPos;
 
 	private bool needMove = false;
 
@@ -25,7 +25,7 @@ public class BoxScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		orignalPos = gameObject.transform.position;
+		originalPos = gameObject.transform.position;
 	}
 	
 	// Update is called once per frame
@@ -35,13 +35,13 @@ public class BoxScript : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		if (other.gameObject.name == "myHero") {
-			if(!(openBox == null)){
+			if(openBox != null){
 				// Moving the box far away instead of deactivating it keeps this component active,
 				// so the heart coroutine it starts below keeps running.
 				gameObject.transform.position=new Vector3(100f,100f,0f);
 				openBox.gameObject.SetActive(true);
 			}
-			if(!(heart == null)){
+			if(heart != null){
 				
 
 				// The integer Random.Range excludes its upper bound, so hit is 1 to probability:
@@ -70,7 +70,7 @@ public class BoxScript : MonoBehaviour {
 	IEnumerator HideHeart()
 	{
 		yield return new WaitForSeconds(1f);
-		if(!(heart == null)){
+		if(heart != null){
 			heart.SetActive(false);
 			SettingManager.Instance.Lives++;
 			SettingManager.Instance.SaveFile();

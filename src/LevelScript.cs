@@ -72,14 +72,13 @@ public class LevelScript : MonoBehaviour
 		GameObject life = Instantiate (life_item, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.identity) as GameObject;
 		life.transform.position = lifePos;
 		life.transform.localScale = lifeScale;
-		number = ((Transform)life.transform.FindChild ("number")).gameObject.GetComponent<NumberScript> ();
+		number = life.transform.FindChild ("number").gameObject.GetComponent<NumberScript> ();
 		life.transform.FindChild ("number").position+=new Vector3(0,0,-0.2f);
 		
 
 		number.count = SettingManager.Instance.Lives ;
 		
 		GameObject bg_item =null;
-		GameObject bg=null;
 		switch (currentChapter)
 		{
 			case 1:
@@ -92,7 +91,7 @@ public class LevelScript : MonoBehaviour
 				bg_item = Resources.Load ("prefabs/bg_niumowang") as GameObject;
 				break;
 		}
-		bg = Instantiate (bg_item, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.Euler (0, 0, 180)) as GameObject;
+		GameObject bg = Instantiate (bg_item, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.Euler (0, 0, 180)) as GameObject;
 		bg.transform.position = new Vector3 (0,0,1);
 		bg.transform.localScale = new Vector3 (3.76f, 2.4f, 1);
 	}

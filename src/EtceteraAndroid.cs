@@ -71,10 +71,10 @@ public class EtceteraAndroid
     {
         if (Application.platform != RuntimePlatform.Android)
             return;
-        string ss = string.Format("{0:00}", Chapter);
-        string sl = string.Format("{0:00}", Level);
+        string chapterText = string.Format("{0:00}", Chapter);
+        string levelText = string.Format("{0:00}", Level);
 
-        LevelPass(ss + "_" + sl);
+        LevelPass(chapterText + "_" + levelText);
 
     }
 

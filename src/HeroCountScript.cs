@@ -13,7 +13,7 @@ public class HeroCountScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		guiText.text = "lives: "+SettingManager .Instance.Lives.ToString ();;		
+		guiText.text = "lives: "+SettingManager .Instance.Lives.ToString ();		
 	}
 	
 }

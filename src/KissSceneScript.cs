@@ -10,11 +10,11 @@ public class KissSceneScript : MonoBehaviour
 	public float animationTime = 3.0f;//播放动画时间
 	public float kissSoundTime = 1.0f;//播放音效时间
 	// Use this for initialization
-	private int ret;
+	private int statusNumber;
 	void Start ()
 	{
-		ret= Random.Range (1, 5);
-		switch (ret) {
+		statusNumber= Random.Range (1, 5);
+		switch (statusNumber) {
 		case 1:
 			status1.SetActive (true);
 			break;
@@ -62,7 +62,7 @@ public class KissSceneScript : MonoBehaviour
 		if (audioSource == null) {
 			audioSource = gameObject.AddComponent<AudioSource>();
 		}
-		switch(ret)
+		switch(statusNumber)
 		{
 		case 2:
 			SoundHelper.PlaySound ("music/han", audioSource);

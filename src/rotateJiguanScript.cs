@@ -7,7 +7,7 @@ public class rotateJiguanScript : JiguanBase {
 
     public float targetRotate;
 
-    float tmpRotate;
+    float rotated;
 
     public float rotateSpeed = 30f;
 
@@ -29,21 +29,21 @@ public class rotateJiguanScript : JiguanBase {
 
         if (started)
         {
-            float curDis = tmpRotate + Time.deltaTime * rotateSpeed;
+            float nextRotated = rotated + Time.deltaTime * rotateSpeed;
 
             // It stops before the step that would overshoot, so the total turn stays within
             // targetRotate. Comparing magnitudes lets a negative target work with a negative
             // speed, and a target of 90 at 30 per second takes about three seconds.
-            if (Mathf.Abs(curDis) > Mathf.Abs(targetRotate))
+            if (Mathf.Abs(nextRotated) > Mathf.Abs(targetRotate))
             {
                 transform.Rotate(0f, 0f, 0f);
                 started = false;
                 // Reset so that a later start turns by targetRotate again.
-                tmpRotate = 0f;
+                rotated = 0f;
             }
             else
             {
-                tmpRotate = tmpRotate + Time.deltaTime * rotateSpeed;
+                rotated = rotated + Time.deltaTime * rotateSpeed;
                 transform.Rotate(0f, 0f, Time.deltaTime * rotateSpeed);
             }
 

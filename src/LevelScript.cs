@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelScript : MonoBehaviour
 {
-	private const int max_level = 18;
+	public const int max_level = 18;
 	private const int max_chapter = 3;
 	public GameObject myHero;
 	public int currentChapter = 1;

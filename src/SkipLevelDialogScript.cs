@@ -13,7 +13,7 @@ public class SkipLevelDialogScript : MonoBehaviour {
 		Close();
 		LevelScript level = FindObjectOfType<LevelScript>();
 		if (SettingManager.Instance.Chapter > level.currentChapter || SettingManager.Instance.Level > level.currentLevel) {
-			Application.LoadLevelAsync(level.currentLevel < 18 ? "level" + level.currentChapter + "_" + (level.currentLevel + 1) : "map");
+			Application.LoadLevelAsync(level.currentLevel < LevelScript.max_level ? "level" + level.currentChapter + "_" + (level.currentLevel + 1) : "map");
 		} else if (level.Success(true) && SettingManager.Instance.Chapter == level.currentChapter) {
 			Application.LoadLevelAsync("level" + SettingManager.Instance.Chapter + "_" + SettingManager.Instance.Level);
 		} else {
